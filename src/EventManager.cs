@@ -13,7 +13,7 @@ public class EventManager : MonoBehaviour {
 	public bool isActualCandy=true;
 
 	// Use this for initialization
-	void start () {
+	void Start () {
 	if(buttonEvent==ButtonType.candyContinue)
 	{
 			this.gameObject.GetComponentInChildren<UILabel>().text = "Continue : 500";
@@ -35,6 +35,12 @@ public class EventManager : MonoBehaviour {
 			// GameEnd runs before the scene load so the current run is closed first.
 			GameManager.instance.GameEnd();
 			Application.LoadLevel("Level"+GameManager.instance.currentLevel);
+			break;
+		case ButtonType.ThrowGiftLeft:
+			GameManager.instance.ThrowGift(true);
+			break;
+		case ButtonType.ThrowGiftRight:
+			GameManager.instance.ThrowGift(false);
 			break;
 		case ButtonType.Continue:
 			GameManager.instance.ResumeGame();

@@ -56,7 +56,7 @@ public class House : MonoBehaviour
                     }
                     GameManager.instance.ThrowMeter.SetActive(true);
 
-                    if (GameManager.instance.currentLevel == 1)
+                    if (GameManager.instance.currentLevel == 1 && PlayerPrefs.GetInt("TutorMode", 1) == 1)
                         SpecialCandy.instance.Decoy.SetActive(true);
                 }
             }

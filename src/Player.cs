@@ -52,6 +52,7 @@ public class Player : MonoBehaviour
 	void Start () {
 		myTransform = transform;	
 		GameManager.player = this;
+		IncreaseHealth(PlayerPrefs.GetInt("healthUpgrade",0));
 		
 		foreach(Animation a in reindeerAnims)
 		{
@@ -691,7 +692,19 @@ public class Player : MonoBehaviour
 					StartCoroutine(StartShieldCounterDown());
 				}
 				break;
+			case BoostsTypes.FlyBoost:
+				isFly = true;
+				StartCoroutine(Fly());
+				break;
 		}
+	}
+	
+	// Lifts off, then comes down after 5 seconds plus the sleigh upgrade level.
+	public IEnumerator Fly()
+	{
+		StartCoroutine(FlyStart());
+		yield return new WaitForSeconds(5 + PlayerPrefs.GetInt("rocketUpgrade", 0));
+		StartCoroutine(FlyEnd());
 	}
 	
 	public IEnumerator RocketSpeedTime()
@@ -733,7 +746,7 @@ public class Player : MonoBehaviour
 	{
 		Shield.SetActive(true);
 		// 15 seconds plus 5 per upgrade level, for example level 2 gives 25.
-		int counter = 15 + PlayerPrefs.GetInt("ShieldUpgrade", 0) * 5;
+		int counter = 15 + PlayerPrefs.GetInt("shieldUpgrade", 0) * 5;
 		while(isShieldActive)
 		{
 			yield return new WaitForSeconds(1f);
