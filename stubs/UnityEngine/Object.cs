@@ -8,8 +8,10 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name = "";
+		string objectName = "";
 		internal bool destroyed;
+
+		public virtual string name { get { return objectName; } set { objectName = value; } }
 
 		public static bool operator ==(Object a, Object b)
 		{
@@ -169,6 +171,7 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject;
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
