@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
@@ -26,8 +26,6 @@ namespace UnityEngine
 				else Engine.roots.Add(gameObject);
 			}
 		}
-
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public Vector3 localEulerAngles { set { localRotation = Quaternion.Euler(value); } }
 		public Quaternion rotation { get { return parent == null ? localRotation : parent.rotation * localRotation; } }
