@@ -54,6 +54,12 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void NoGiftIsThrownWhenNoHouseIsAheadOnThatSide()
+	{
+		Assert.Contains("gifts left 30", Game.Level(none, "key LeftArrow", "wait 45", "tap ThrowGiftLeft", "wait 1"));
+	}
+
+	[Fact]
 	public void HousesSetTheLaneFlagsDriveTheMeterAndCountMisses()
 	{
 		Game.Level(none, "wait 1");
