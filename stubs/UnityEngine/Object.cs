@@ -24,14 +24,13 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { if (!ReferenceEquals(obj, null)) Engine.destroyQueue.Add(obj); }
 
 		/// <summary>
-		/// Clones a GameObject (or a component's GameObject) with its children and components;
-		/// references that point inside the original point at the clone's own parts.
+		/// Clones a GameObject with its children and components; references that point inside
+		/// the original point at the clone's own parts.
 		/// </summary>
 		public static Object Instantiate(Object original)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
-			GameObject clone = Clone(source, null, map);
+			GameObject clone = Clone((GameObject)original, null, map);
 			foreach (Object o in map.Values)
 				if (o is Component c && !(o is Transform))
 					for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
@@ -39,7 +38,7 @@ namespace UnityEngine
 						{
 							object v = f.GetValue(c);
 							if (v is Object r && map.TryGetValue(r, out Object mine)) f.SetValue(c, mine);
-							else if (v is Object[] array && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType()))
+							else if (v is Object[] array)
 							{
 								Array copy = (Array)array.Clone();
 								for (int i = 0; i < copy.Length; i++)
@@ -48,7 +47,7 @@ namespace UnityEngine
 							}
 						}
 			if (!Engine.loading && clone.activeSelf) Engine.Activate(clone, true);
-			return original is GameObject ? clone : map[original];
+			return clone;
 		}
 
 		static GameObject Clone(GameObject source, Transform parent, Dictionary<Object, Object> map)
