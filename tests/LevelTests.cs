@@ -99,6 +99,16 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void AGrinchAwayBoostSendsTheChasingGrinchOff()
+	{
+		DeliverFive();
+		string shown = Game.Then("key LeftArrow", "wait 6");
+		Assert.Contains("| GrinchAwayBoost\n", shown);
+		Assert.Contains("speed 10\n", shown);
+		Assert.DoesNotContain("Grinch: position", shown);
+	}
+
+	[Fact]
 	public void PickupsAddCandiesHealthShieldAndSpeed()
 	{
 		Assert.Contains("candies 5,", Game.Level(new[] { "healthUpgrade=1", "shieldUpgrade=1", "rocketUpgrade=1" }, "wait 3.5"));
