@@ -3,10 +3,11 @@ using Xunit;
 public class StartTests
 {
 	[Fact]
-	public void ChosenLevelLoadsAndTheArrowKeyChangesLane()
+	public void LevelListLoadsLevel1AndTheArrowKeyChangesLane()
 	{
-		string shown = Game.Play("tap SelectLevel2", "tap PlayLevel", "wait 3", "key RightArrow", "wait 1");
-		Assert.Contains("scene: Level2", shown);
+		Assert.Contains("scene: LevelList", Game.Play());
+		string shown = Game.Then("tap SelectLevel1", "tap PlayLevel", "wait 3", "key RightArrow", "wait 1");
+		Assert.Contains("scene: Level1", shown);
 		Assert.Contains("labels: Gifts | x2", shown);
 		Assert.Contains("position (1.5, 0.5, 0.0)", shown);
 	}
