@@ -86,14 +86,13 @@ public static class Scenes
 		GameObject pages = Make("LevelPages", ui);
 		manager.levelPages = Off(pages.AddComponent<TweenPosition>());
 		manager.levelPages.duration = 0.3f;
-		PlayerMiniMap map = Make("MapMarker", ui, 0, 0, 0, false).AddComponent<PlayerMiniMap>();
+		PlayerMiniMap map = Make("MapMarker", ui).AddComponent<PlayerMiniMap>();
 		map.levelPos = new Transform[15];
 		for (int n = 1; n <= 15; n++)
 		{
 			Button(ButtonType.SelectLevel, pages, n).transform.localPosition = new Vector3((n - 1) / 5 * manager.pageWidth + (n - 1) % 5 * 150, 0, 0);
 			map.levelPos[n - 1] = Make("MapPoint" + n, ui, n * 40, n % 2 * 30).transform;
 		}
-		map.gameObject.SetActive(true);
 		Button(ButtonType.LeftArrow, ui);
 		Button(ButtonType.RightArrow, ui);
 		Button(ButtonType.StoreOpen, ui);

@@ -32,7 +32,7 @@ public abstract class UITweener : MonoBehaviour
 	void Update()
 	{
 		factor += Time.deltaTime / duration;
-		Sample(Mathf.Clamp01(factor));
+		Sample(factor);
 		if (factor >= 1f)
 		{
 			enabled = false;
