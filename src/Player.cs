@@ -66,9 +66,9 @@ public class Player : MonoBehaviour
 	//shake renderTexture camera
 	public IEnumerator ShakeCamera()
 	{
-		// Shakes in two cycles of right, left, back to centre. The shared weight field is never
-		// reset here, so after the first leg it stays at or above 1 and later legs snap straight
-		// to their end point.
+		// Shakes in two cycles of right, left, back to centre. Its own weight starts at 0 for each
+		// leg, so the shake leaves the shared weight field to lane moves and flight.
+		float weight = 0;
 		bool shaking = true;
 		
 		while(shaking)
@@ -90,9 +90,10 @@ public class Player : MonoBehaviour
 		}
 		
 		shaking = true;
+		weight = 0;
 		while(shaking)
 		{
-			if(mainCamera.localPosition.x != 0.5f)
+			if(mainCamera.localPosition.x != -0.5f)
 			{
 				weight += Time.deltaTime*(12);
 				mainCamera.localPosition = Vector3.Lerp(new Vector3(0.5f,mainCamera.localPosition.y, mainCamera.localPosition.z), new Vector3(-0.5f,mainCamera.localPosition.y, mainCamera.localPosition.z), weight);
@@ -106,6 +107,7 @@ public class Player : MonoBehaviour
 		}
 		
 		shaking = true;
+		weight = 0;
 		while(shaking)
 		{
 			if(mainCamera.localPosition.x != 0)
@@ -122,6 +124,7 @@ public class Player : MonoBehaviour
 		}
 		
 		shaking = true;
+		weight = 0;
 		while(shaking)
 		{
 			//right
@@ -139,9 +142,10 @@ public class Player : MonoBehaviour
 		}
 		
 		shaking = true;
+		weight = 0;
 		while(shaking)
 		{
-			if(mainCamera.localPosition.x != 0.5f)
+			if(mainCamera.localPosition.x != -0.5f)
 			{
 				weight += Time.deltaTime*(12);
 				mainCamera.localPosition = Vector3.Lerp(new Vector3(0.5f,mainCamera.localPosition.y, mainCamera.localPosition.z), new Vector3(-0.5f,mainCamera.localPosition.y, mainCamera.localPosition.z), weight);
@@ -155,6 +159,7 @@ public class Player : MonoBehaviour
 		}
 		
 		shaking = true;
+		weight = 0;
 		while(shaking)
 		{
 			if(mainCamera.localPosition.x != 0)
@@ -284,8 +289,8 @@ public class Player : MonoBehaviour
 		}
 		
 		isMovingSide = false;
-		// weight is shared with ShakeCamera, FlyStart and FlyEnd, so running them together changes
-		// each one's speed.
+		// weight is shared with FlyStart and FlyEnd, so running them together changes each one's
+		// speed; each sets it back to 0 when done.
 		weight = 0;	
 	}
 	
@@ -307,9 +312,13 @@ public class Player : MonoBehaviour
 	
 	public IEnumerator FlyStart()
 	{
-		// Gives two seconds of invulnerability during lift-off through StartLiftCounter.
-		isShieldActive = true;
-		StartCoroutine(StartLiftCounter());
+		// Gives two seconds of invulnerability during lift-off through StartLiftCounter, unless a
+		// shield boost already gives it.
+		if(!isShieldActive)
+		{
+			isShieldActive = true;
+			StartCoroutine(StartLiftCounter());
+		}
 		particle.SetActive(true);
 		if(GameManager.staticGrinch != null)
 		{
@@ -343,6 +352,7 @@ public class Player : MonoBehaviour
 			}
 			yield return new WaitForEndOfFrame();
 		}
+		weight = 0;
 		isMovingSide = false;
 		particle.SetActive(false);
 		// The tween then takes over hovering motion; FlyEnd disables it and zeroes its position
@@ -353,8 +363,11 @@ public class Player : MonoBehaviour
 	public IEnumerator FlyEnd()
 	{
 		particle.SetActive(true);
-		isShieldActive = true;
-		StartCoroutine(StartLiftCounter());
+		if(!isShieldActive)
+		{
+			isShieldActive = true;
+			StartCoroutine(StartLiftCounter());
+		}
 		isFly = false;
 		isMovingSide = true;
 		tweener.enabled = false;
@@ -380,6 +393,7 @@ public class Player : MonoBehaviour
 			}
 			yield return new WaitForEndOfFrame();
 		}
+		weight = 0;
 		isMovingSide = false;
 		isJumping = false;
 		particle.SetActive(false);
@@ -728,8 +742,8 @@ public class Player : MonoBehaviour
 	{
 		Shield.SetActive(true);
 		int counter = 2;
-		// Lasts about two seconds; FlyEnd and StartShieldCounterDown share isShieldActive, so
-		// whichever counter first reaches 0 drops the shield for all.
+		// Lasts about two seconds; it runs only when no shield is up, as isShieldActive is shared
+		// with StartShieldCounterDown and a counter that reaches 0 drops the shield for all.
 		while(isShieldActive)
 		{
 			yield return new WaitForSeconds(1f);

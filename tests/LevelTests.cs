@@ -31,12 +31,15 @@ public class LevelTests
 		Assert.Equal(2f, player.GetComponent<BoxCollider>().size.y);
 	}
 
+	// The shields on the right last 20 s with shieldUpgrade=1, past the lift-off at 29.4 s.
 	[Fact]
 	public void FlyBoostLiftsTheSleighAndBringsItDown()
 	{
-		Game.Level(none, "key LeftArrow", "wait 30.5");
-		Assert.Equal(7f, player.transform.localPosition.y);
-		Assert.Contains("position (-1.5, 0.5, 0.0)", Game.Then("wait 7"));
+		Game.Level(new[] { "shieldUpgrade=1" }, "wait 9", "key RightArrow", "wait 0.5", "key RightArrow", "wait 4.5",
+			"key LeftArrow", "wait 0.5", "key LeftArrow", "wait 15.5");
+		Assert.Contains("position (-1.5, 7.0, 0.0), shield", Game.Then());
+		Assert.Contains("position (-1.5, 4.66, 0.0)", Game.Then("wait 5"));
+		Assert.Contains("position (-1.5, 0.5, 0.0)", Game.Then("wait 2.5"));
 		Assert.False(player.isFly);
 	}
 
@@ -136,6 +139,7 @@ public class LevelTests
 		Assert.Contains("health 1,", Game.Then());
 		Assert.Equal("0", Game.Prefs("numOfCandies"));
 		Assert.DoesNotContain("game over", Game.Then("wait 0.5"));
+		Assert.Contains("position (-0.36, 0.5, 0.0)", Game.Then("key LeftArrow"));
 	}
 
 	[Fact]
