@@ -29,8 +29,7 @@ public class PlayerMiniMap : MonoBehaviour {
 		Vector3 oldPos = transform.localPosition;
 		while(moving)
 		{
-			// The check uses only x, so levels sharing an x position are never animated toward.
-			if(oldPos.x != newPos.x && val < 1f) 
+			if(oldPos != newPos && val < 1f) 
 			{
 				// At 3 per second the lerp takes about a third of a second; val can overshoot 1,
 				// and Lerp clamps it.

@@ -11,7 +11,7 @@ public class WaterMovement : MonoBehaviour {
         // Wrapping past 100 keeps the offset small so float precision does not degrade the
         // scrolling.
         if (moveWater > 100) {
-            moveWater = 0.0f;
+            moveWater -= 100;
         }
         // Both axes use the same value, so the texture scrolls diagonally.
         gameObject.renderer.material.mainTextureOffset = new Vector2(moveWater, moveWater);
