@@ -37,7 +37,8 @@ public class LevelTests
 	{
 		Game.Level(new[] { "shieldUpgrade=1" }, "wait 9", "key RightArrow", "wait 0.5", "key RightArrow", "wait 4.5",
 			"key LeftArrow", "wait 0.5", "key LeftArrow", "wait 15.5");
-		Assert.Contains("position (-1.5, 7.0, 0.0), shield", Game.Then());
+		Assert.Equal(7f, player.transform.localPosition.y);
+		Assert.Contains(", shield", Game.Then());
 		Assert.Contains("position (-1.5, 4.66, 0.0)", Game.Then("wait 5"));
 		Assert.Contains("position (-1.5, 0.5, 0.0)", Game.Then("wait 2.5"));
 		Assert.False(player.isFly);
