@@ -22,7 +22,7 @@ public class Gift : MonoBehaviour
             StartCoroutine(other.gameObject.GetComponent<House>().TakeGift());
             // Each accuracyUpgrade level widens the chimney zone by 2 local z units; with upgrade
             // 3, any z below 6 is a chimney hit.
-            int accuracyBoost = 0 + PlayerPrefs.GetInt("accuracyUpgrade", 0) * 2;
+            int accuracyBoost = PlayerPrefs.GetInt("accuracyUpgrade", 0) * 2;
             if (transform.localPosition.z < accuracyBoost)
             {
                 GameManager.instance.GiftWarn(GiftHitType.ChimneyHit);

@@ -217,6 +217,5 @@ public class GiftBox : MonoBehaviour
         long numOfCandies = long.Parse(PlayerPrefs.GetString("numOfCandies", "0"));
         numOfCandies += candies;
         PlayerPrefs.SetString("numOfCandies", numOfCandies.ToString());
-        return;
     }
 }

@@ -78,7 +78,7 @@ public class Player : MonoBehaviour
 			{
 				// 12 per second means a leg takes about 1/12 s when weight starts at 0; Lerp
 				// clamps weight above 1, which lets the exact != comparisons end each leg.
-				weight += Time.deltaTime*(12);
+				weight += Time.deltaTime*12;
 				mainCamera.localPosition = Vector3.Lerp(new Vector3(0,mainCamera.localPosition.y, mainCamera.localPosition.z), new Vector3(0.5f,mainCamera.localPosition.y, mainCamera.localPosition.z), weight);
 					
 			}
@@ -95,7 +95,7 @@ public class Player : MonoBehaviour
 		{
 			if(mainCamera.localPosition.x != -0.5f)
 			{
-				weight += Time.deltaTime*(12);
+				weight += Time.deltaTime*12;
 				mainCamera.localPosition = Vector3.Lerp(new Vector3(0.5f,mainCamera.localPosition.y, mainCamera.localPosition.z), new Vector3(-0.5f,mainCamera.localPosition.y, mainCamera.localPosition.z), weight);
 					
 			}
@@ -112,7 +112,7 @@ public class Player : MonoBehaviour
 		{
 			if(mainCamera.localPosition.x != 0)
 			{
-				weight += Time.deltaTime*(12);
+				weight += Time.deltaTime*12;
 				mainCamera.localPosition = Vector3.Lerp(new Vector3(-0.5f,mainCamera.localPosition.y, mainCamera.localPosition.z), new Vector3(0,mainCamera.localPosition.y, mainCamera.localPosition.z), weight);
 					
 			}
@@ -130,7 +130,7 @@ public class Player : MonoBehaviour
 			//right
 			if(mainCamera.localPosition.x != 0.5f)
 			{
-				weight += Time.deltaTime*(12);
+				weight += Time.deltaTime*12;
 				mainCamera.localPosition = Vector3.Lerp(new Vector3(0,mainCamera.localPosition.y, mainCamera.localPosition.z), new Vector3(0.5f,mainCamera.localPosition.y, mainCamera.localPosition.z), weight);
 					
 			}
@@ -147,7 +147,7 @@ public class Player : MonoBehaviour
 		{
 			if(mainCamera.localPosition.x != -0.5f)
 			{
-				weight += Time.deltaTime*(12);
+				weight += Time.deltaTime*12;
 				mainCamera.localPosition = Vector3.Lerp(new Vector3(0.5f,mainCamera.localPosition.y, mainCamera.localPosition.z), new Vector3(-0.5f,mainCamera.localPosition.y, mainCamera.localPosition.z), weight);
 					
 			}
@@ -164,7 +164,7 @@ public class Player : MonoBehaviour
 		{
 			if(mainCamera.localPosition.x != 0)
 			{
-				weight += Time.deltaTime*(12);
+				weight += Time.deltaTime*12;
 				mainCamera.localPosition = Vector3.Lerp(new Vector3(-0.5f,mainCamera.localPosition.y, mainCamera.localPosition.z), new Vector3(0,mainCamera.localPosition.y, mainCamera.localPosition.z), weight);
 					
 			}
@@ -275,7 +275,7 @@ public class Player : MonoBehaviour
 			// exactly.
 			if(transform.localPosition.x != endPos)
 			{
-				weight += Time.deltaTime*(12);
+				weight += Time.deltaTime*12;
 				// Writes world position from local x values, so this relies on the parent having
 				// no x offset.
 				transform.position = Vector3.Lerp(new Vector3(startPos,transform.position.y, transform.position.z), new Vector3(endPos,transform.position.y, transform.position.z), weight);
@@ -343,7 +343,7 @@ public class Player : MonoBehaviour
 			{
 				// Rate 2 means the climb from 0.5 to 7 takes about half a second when weight
 				// starts at 0.
-				weight += Time.deltaTime*(2);
+				weight += Time.deltaTime*2;
 				transform.localPosition = Vector3.Lerp(new Vector3(transform.localPosition.x,0.5f, transform.localPosition.z), new Vector3(transform.localPosition.x,7f, transform.localPosition.z), weight);
 			}
 			else
@@ -384,7 +384,7 @@ public class Player : MonoBehaviour
 		{
 			if(transform.localPosition.y != 0.5f)
 			{
-				weight += Time.deltaTime*(2);
+				weight += Time.deltaTime*2;
 				transform.localPosition = Vector3.Lerp(new Vector3(transform.localPosition.x,7f, transform.localPosition.z), new Vector3(transform.localPosition.x,0.5f, transform.localPosition.z), weight);
 			}
 			else
@@ -584,7 +584,7 @@ public class Player : MonoBehaviour
 		
 		// Throws only when direct.x is beyond ±5 sets Target; otherwise the previous Target is
 		// reused.
-		Projectile.position = myTransform.localPosition + new Vector3(0, 0, 0);
+		Projectile.position = myTransform.localPosition;
 		Projectile.renderer.material = giftWraps[Random.Range(0,3)];
 		float target_Distance = Vector3.Distance(Projectile.localPosition, Target.localPosition);
 
