@@ -70,19 +70,19 @@ public class EventManager : MonoBehaviour {
 			break;
 		case ButtonType.candyContinue:		
 			// Saved candies are kept as a string so the total can be a long.
-			long temp2 = long.Parse(PlayerPrefs.GetString("numOfCandies","0"));
-			if(temp2>=500)
+			long candies = long.Parse(PlayerPrefs.GetString("numOfCandies","0"));
+			if(candies>=500)
 			{
-				temp2 = temp2-500;
-				PlayerPrefs.SetString("numOfCandies",temp2.ToString());
+				candies = candies-500;
+				PlayerPrefs.SetString("numOfCandies",candies.ToString());
 				GameManager.instance.ContinueGame();
-			}else if(temp2+GameManager.instance.numOfCandies>=500)
+			}else if(candies+GameManager.instance.numOfCandies>=500)
 			{
 				// This is the shortfall, for example 500 - 320 = 180 taken from the run after the
 				// saved total is zeroed.
-				temp2 = 500-temp2;
+				candies = 500-candies;
 				PlayerPrefs.SetString("numOfCandies","0");
-				GameManager.instance.numOfCandies-=temp2;
+				GameManager.instance.numOfCandies-=candies;
 				GameManager.instance.ContinueGame();
 			}else
 			{

@@ -672,26 +672,26 @@ public class Player : MonoBehaviour
 		}
 	}
 	
-	public void ConsumeBoost(BoostsTypes types)
+	public void ConsumeBoost(BoostsTypes type)
 	{
-		switch(types)
+		switch(type)
 		{
 			case BoostsTypes.HealthBoost:
 				audio.PlayOneShot(SoundManager.instance.health);
-				GameManager.instance.BoostWarn(types);
+				GameManager.instance.BoostWarn(type);
 				IncreaseHealth(1);
 				break;
 			case BoostsTypes.GrinchAwayBoost:
 				if(GameManager.instance.isGrinchChasing)
 				{
 					audio.PlayOneShot(SoundManager.instance.grinchGetAway);
-					GameManager.instance.BoostWarn(types);
+					GameManager.instance.BoostWarn(type);
 					GameManager.staticGrinch.GrinchGotTired();
 				}
 				else
 				{
 					audio.PlayOneShot(SoundManager.instance.grinchGetAway);
-					GameManager.instance.BoostWarn(types);
+					GameManager.instance.BoostWarn(type);
 					StartCoroutine(RocketSpeedTime());
 				}
 				break;
@@ -701,7 +701,7 @@ public class Player : MonoBehaviour
 				if(!isShieldActive)
 				{
 					audio.PlayOneShot(SoundManager.instance.shieldConsume);
-					GameManager.instance.BoostWarn(types);
+					GameManager.instance.BoostWarn(type);
 					isShieldActive = true;
 					StartCoroutine(StartShieldCounterDown());
 				}

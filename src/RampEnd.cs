@@ -32,7 +32,7 @@ public class RampEnd : MonoBehaviour
 		}
 		GameManager.player.transform.localEulerAngles=new Vector3(20,0,0);
 	}
-	public IEnumerator playerzRotation()
+	public IEnumerator playerZeroRotation()
 	{
 		float val = 0f;
 		while(val<1){
